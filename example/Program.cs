@@ -95,8 +95,11 @@ Line(9, $"RayCastCount1 NextButton scale {next.localScale}, CountRay {GameManage
 
 Scene(1);
 Input.keysHeld.Add(KeyCode.Escape);
+Step(dt, 2);
+Line(15, $"SoundController Escape held in scene 1 loads scene {SceneManager.GetActiveScene().buildIndex}");
+Input.keysHeld.Clear();
 Step(dt);
-Line(15, $"SoundController Escape in scene 1 loads scene {SceneManager.GetActiveScene().buildIndex}");
+Input.keysHeld.Add(KeyCode.Escape);
 Step(dt);
 Line(15, $"then in scene 0 quits {Application.quit}");
 

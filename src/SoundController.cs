@@ -9,8 +9,8 @@ public class SoundController : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// GetKey fires every frame while held, so the load may repeat until release.
-		if (Input.GetKey (KeyCode.Escape)) {
+		// GetKeyDown fires once a press, so a held key doesn't also quit scene 0.
+		if (Input.GetKeyDown (KeyCode.Escape)) {
 			if (SceneManager.GetActiveScene().buildIndex == 0) {
 				Application.Quit ();
 			}

@@ -207,15 +207,16 @@ namespace UnityEngine
 		}
 	}
 
-	public enum KeyCode { Escape = 27 }
+	public enum KeyCode { Escape }
 
 	public static class Input
 	{
 		public static Vector3 acceleration, mousePosition;
 		public static bool mouseHeld;
-		public static HashSet<KeyCode> keysHeld = new HashSet<KeyCode>();
+		public static HashSet<KeyCode> keysHeld = new HashSet<KeyCode>(), keysLast = new HashSet<KeyCode>();
 		public static bool GetMouseButton(int button) => button == 0 && mouseHeld;
 		public static bool GetKey(KeyCode key) => keysHeld.Contains(key);
+		public static bool GetKeyDown(KeyCode key) => GetKey(key) && !keysLast.Contains(key);
 	}
 
 	public static class Time
@@ -249,6 +250,7 @@ namespace UnityEngine
 			Input.acceleration = Input.mousePosition = default(Vector3);
 			Input.mouseHeld = Application.quit = false;
 			Input.keysHeld.Clear();
+			Input.keysLast.Clear();
 			SceneManagement.SceneManager.activeIndex = 0;
 		}
 
@@ -301,6 +303,7 @@ namespace UnityEngine
 						((GameObject)o).Remove();
 				}
 				Object.doomed.Clear();
+				Input.keysLast = new(Input.keysHeld);
 			}
 		}
 	}

@@ -235,9 +235,12 @@ public class JobTests
 		Make("SoundController").AddComponent<SoundController>();
 		Step(dt);
 		Input.keysHeld.Add(KeyCode.Escape);
-		Step(dt);
+		Step(dt, 2);
 		Assert.Equal((0, null, false), (SceneManager.GetActiveScene().buildIndex, Find("GameManager"), Application.quit));
 		Assert.NotNull(Find("SoundController"));
+		Input.keysHeld.Clear();
+		Step(dt);
+		Input.keysHeld.Add(KeyCode.Escape);
 		Step(dt);
 		Assert.True(Application.quit);
 	}
