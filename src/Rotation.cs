@@ -12,8 +12,7 @@ public class Rotation : MonoBehaviour
 	{
 		// Pre-rotates to the opposite angle, e.g. +15, so the pingpong swings symmetrically
 		// between +15 and -15.
-		float valregain = rotationvalue * -1;
-		gameObject.transform.Rotate (new Vector3 (0, 0, valregain));
+		gameObject.transform.Rotate (new Vector3 (0, 0, -rotationvalue));
 		iTween.RotateTo (gameObject, iTween.Hash ("z",  rotationvalue , "time",  time , "looptype", "pingpong", "easetype", iTween.EaseType.linear));   
 	
 	}
