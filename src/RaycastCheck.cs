@@ -41,8 +41,8 @@ public class RaycastCheck : MonoBehaviour
                     GameManager.Instance.hitCounter++;
                     // A new circle copy is spawned at the pointer on z = 0 every frame the pointer
                     // stays held over the object.
-                    GameObject myCube = (GameObject)Instantiate(GameObject.Find("circle"), new Vector3(offset.x, offset.y, 0), Quaternion.identity);
-                    myCube.transform.parent = GameObject.Find("Container").transform;
+                    GameObject circle = Instantiate(GameObject.Find("circle"), new Vector3(offset.x, offset.y, 0), Quaternion.identity);
+                    circle.transform.parent = GameObject.Find("Container").transform;
 
                     Debug.Log(hit.transform.gameObject.tag);
                 }

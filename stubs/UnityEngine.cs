@@ -27,9 +27,9 @@ namespace UnityEngine
 
 		public static void DontDestroyOnLoad(Object target) => ((GameObject)target).keep = true;
 
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
+		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
 		{
-			GameObject source = (GameObject)original;
+			GameObject source = original as GameObject;
 			GameObject copy = new GameObject(source.name + "(Clone)") { tag = source.tag };
 			copy.transform.position = position;
 			copy.transform.localScale = source.transform.localScale;
@@ -39,7 +39,7 @@ namespace UnityEngine
 				clone.awoken = clone.started = false;
 				copy.components.Add(clone);
 			}
-			return copy;
+			return copy as T;
 		}
 	}
 
