@@ -28,7 +28,7 @@ public class RayCastCount : MonoBehaviour
                     // Removing the collider first stops the same piece being counted again before
                     // the deferred Destroy below takes effect.
                     Destroy(hit.transform.gameObject.GetComponent<BoxCollider>());
-                    GameObject.Find("hand1").transform.localScale = new Vector3(0,0,0);
+                    GameObject.Find("hand1").transform.localScale = Vector3.zero;
                     Debug.Log(GameManager.Instance.CountRay+ "ray");
                     // The check runs before the increment, so the step finishes on the hit that
                     // finds 14 already stored.
@@ -56,7 +56,7 @@ public class RayCastCount : MonoBehaviour
                 if (hit.collider.tag == "Collider1")
                 {
                     Destroy(hit.transform.gameObject.GetComponent<BoxCollider>());
-                    GameObject.Find("hand2").transform.localScale = new Vector3(0, 0, 0);
+                    GameObject.Find("hand2").transform.localScale = Vector3.zero;
                     Debug.Log(GameManager.Instance.CountRay + "ray");
                     if (GameManager.Instance.CountRay == 14)
                     {

@@ -24,13 +24,13 @@ public class RayCastCount1 : MonoBehaviour
                     // Removing the collider first stops a second count before the deferred
                     // Destroy.
                     Destroy(hit.transform.gameObject.GetComponent<BoxCollider>());
-                    GameObject.Find("hand1").transform.localScale = new Vector3(0, 0, 0);
+                    GameObject.Find("hand1").transform.localScale = Vector3.zero;
                     Debug.Log(GameManager.Instance.CountRay + "ray");
                     // Checked before the increment, so the step completes on the hit that finds
                     // 14.
                     if (GameManager.Instance.CountRay == 14)
                     {
-                        GameObject.Find("NextButton").transform.localScale = new Vector3(1, 1, 1);
+                        GameObject.Find("NextButton").transform.localScale = Vector3.one;
                         GameObject.Find("Sc04").BroadcastMessage("CreamDone");
                         // The increment below then leaves CountRay at 2, not 1.
                         GameManager.Instance.CountRay = 1;

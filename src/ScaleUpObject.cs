@@ -8,7 +8,7 @@ public class ScaleUpObject : MonoBehaviour
     {
         DOTween.Init();
         // Grows to full scale over one second from its scene-set scale.
-        gameObject.transform.DOScale(new Vector3(1, 1, 1), 1f);
+        gameObject.transform.DOScale(Vector3.one, 1f);
     }
 
     // Update is called once per frame

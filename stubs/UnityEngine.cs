@@ -108,7 +108,7 @@ namespace UnityEngine
 
 	public class Transform : Component
 	{
-		public Vector3 position, eulerAngles, localScale = new Vector3(1, 1, 1);
+		public Vector3 position, eulerAngles, localScale = Vector3.one;
 		internal List<Transform> children = new List<Transform>();
 		Transform parentTransform;
 
@@ -131,6 +131,8 @@ namespace UnityEngine
 	{
 		public float x, y, z;
 		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
+		public static Vector3 zero => new Vector3(0, 0, 0);
+		public static Vector3 one => new Vector3(1, 1, 1);
 		public static Vector3 right => new Vector3(1, 0, 0);
 		public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
 		public static Vector3 operator -(Vector3 a, Vector3 b) => new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);

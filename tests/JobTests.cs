@@ -16,7 +16,6 @@ public class Receiver : MonoBehaviour
 public class JobTests
 {
 	const float dt = 0.125f;
-	static readonly Vector3 zero = new Vector3(0, 0, 0), one = new Vector3(1, 1, 1);
 
 	public JobTests()
 	{
@@ -145,7 +144,7 @@ public class JobTests
 	{
 		Receiver sc01 = Cream<RayCastCount>(10, "Collider", "Sc01");
 		Swipe(10, 0, 13);
-		Assert.Equal((14, zero, ""), (CountRay, Find("hand1").localScale, sc01.calls));
+		Assert.Equal((14, Vector3.zero, ""), (CountRay, Find("hand1").localScale, sc01.calls));
 		Swipe(10, 13, 14);
 		Assert.Equal((2, "CreamDone", null, null, 0), (CountRay, sc01.calls, Find("CollisionContainer"), Find("Upper1"), Find("Container").childCount));
 	}
@@ -155,7 +154,7 @@ public class JobTests
 	{
 		Receiver sc01 = Cream<RayCastCount>(20, "Collider1", "Sc01");
 		Swipe(20, 0, 14);
-		Assert.Equal((15, zero, "CreamDone2"), (CountRay, Find("hand2").localScale, sc01.calls));
+		Assert.Equal((15, Vector3.zero, "CreamDone2"), (CountRay, Find("hand2").localScale, sc01.calls));
 		Assert.Equal((null, null, 0), (Find("CollisionContainer (1)"), Find("Upper2"), Find("Container").childCount));
 		Assert.NotNull(Find("CollisionContainer"));
 	}
@@ -165,9 +164,9 @@ public class JobTests
 	{
 		Receiver sc04 = Cream<RayCastCount1>(10, "Collider", "Sc04");
 		Swipe(10, 0, 13);
-		Assert.Equal(zero, Find("NextButton").localScale);
+		Assert.Equal(Vector3.zero, Find("NextButton").localScale);
 		Swipe(10, 13, 14);
-		Assert.Equal((2, one, "CreamDone"), (CountRay, Find("NextButton").localScale, sc04.calls));
+		Assert.Equal((2, Vector3.one, "CreamDone"), (CountRay, Find("NextButton").localScale, sc04.calls));
 	}
 
 	[Fact]
@@ -202,7 +201,7 @@ public class JobTests
 	{
 		Transform pulse = Make("Pulse").AddComponent<ScaleTo>().Set("scaleValue", 1.5f).Set("delay", 0.5f).transform;
 		Step(dt, 4);
-		Assert.Equal(one, pulse.localScale);
+		Assert.Equal(Vector3.one, pulse.localScale);
 		Step(dt, 2);
 		Assert.Equal(1.2363f, pulse.localScale.x, 3);
 		Step(dt, 14);
@@ -216,7 +215,7 @@ public class JobTests
 		Step(dt, 4);
 		Assert.Equal(0.6f, grow.localScale.x, 3);
 		Step(dt, 4);
-		Assert.Equal(one, grow.localScale);
+		Assert.Equal(Vector3.one, grow.localScale);
 	}
 
 	[Fact]
