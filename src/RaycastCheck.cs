@@ -4,7 +4,7 @@ using UnityEngine;
 public class RaycastCheck : MonoBehaviour
 {
     Vector3 screenPoint;
-    Vector3 offset;
+    Vector3 worldPoint;
     // Start is called before the first frame update
     void Start()
     {
@@ -36,12 +36,12 @@ public class RaycastCheck : MonoBehaviour
                 if (hit.collider.tag == "Bee") {
 
                     Debug.Log("Racaset");
-                    offset = Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z));
+                    worldPoint = Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z));
                
                     GameManager.Instance.hitCounter++;
                     // A new circle copy is spawned at the pointer on z = 0 every frame the pointer
                     // stays held over the object.
-                    GameObject circle = Instantiate(GameObject.Find("circle"), new Vector3(offset.x, offset.y, 0), Quaternion.identity);
+                    GameObject circle = Instantiate(GameObject.Find("circle"), new Vector3(worldPoint.x, worldPoint.y, 0), Quaternion.identity);
                     circle.transform.parent = GameObject.Find("Container").transform;
 
                     Debug.Log(hit.transform.gameObject.tag);
